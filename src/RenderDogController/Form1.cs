@@ -34,10 +34,10 @@ namespace RenderDogController
                 }
             }
 
-            ListenPort.Value = 7778;
+            ListenPort.Value = Properties.Settings.Default.listenPort;
             ListenPort.ValueChanged += OnListenPortChanged;
 
-            _udpClient = new UdpClient(7778);
+            _udpClient = new UdpClient(Properties.Settings.Default.listenPort);
             FormClosing += Form1_Closing;
             try
             {
