@@ -184,7 +184,7 @@ namespace RenderDogController
 
             foreach (var client in clientData)
             {
-                if (client.AutoShutdownGroup)
+                if (_lut[client].GetClientData().AutoShutdownGroup)
                     _lut[client].Shutdown_Click(null, null);
             }
         }
@@ -195,7 +195,7 @@ namespace RenderDogController
 
             foreach (var client in clientData)
             {
-                if (client.AutoShutdownGroup)
+                if (_lut[client].GetClientData().AutoShutdownGroup)
                     _lut[client].Restart_Click(null, null);
             }
         }

@@ -18,6 +18,7 @@ namespace RenderDogController
             Hostname.Text = clientData.Hostname;
             IpPort.Text = $"{clientData.Ip}:{clientData.Port}";
             MacAddress.Text = clientData.MacAddress;
+            AutoShutdownGroup.Checked = clientData.AutoShutdownGroup;
         }
 
         public void UpdateHeartbeat()
@@ -28,6 +29,11 @@ namespace RenderDogController
         public RenderDogClientData GetClientData()
         {
             return _clientData;
+        }
+
+        private void AutoShutdownGroup_CheckedChanged(object sender, EventArgs e)
+        {
+            _clientData.AutoShutdownGroup = AutoShutdownGroup.Checked;
         }
 
         public void SendWol_Click(object sender, EventArgs e)
@@ -45,24 +51,25 @@ namespace RenderDogController
                 macAddress.CopyTo(packet, i * 6);
             }
 
-            Send(packet, 9);
+            Send(packet, Properties.Settings.Default.wakeOnLanAddress, 9);
         }
 
         public void Shutdown_Click(object sender, EventArgs e)
         {
-            Send(Encoding.UTF8.GetBytes("shutdown"), _clientData.Port);
+            Send(Encoding.UTF8.GetBytes("shutdown"), _clientData.Ip, _clientData.Port);
         }
 
         public void Restart_Click(object sender, EventArgs e)
         {
-            Send(Encoding.UTF8.GetBytes("restart"), _clientData.Port);
+            Send(Encoding.UTF8.GetBytes("restart"), _clientData.Ip, _clientData.Port);
         }
 
-        private void Send(byte[] datagram, int port)
+        private void Send(byte[] datagram, string ip, int port)
         {
             using (var udpClient = new UdpClient())
             {
-                udpClient.Send(datagram, datagram.Length, _clientData.Ip, port);
+                udpClient.EnableBroadcast = true;
+                udpClient.Send(datagram, datagram.Length, ip, port);
             }
         }
     }

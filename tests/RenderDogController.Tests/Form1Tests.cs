@@ -26,6 +26,8 @@ namespace RenderDogController.Tests
   {{ ""Hostname"": ""auto"", ""Ip"": ""127.0.0.1"", ""Port"": {AutoPort}, ""MacAddress"": ""0A:00:00:00:00:01"", ""RemoteInstallPath"": ""C:\\RenderDog"", ""AutoShutdownGroup"": true, ""IsTapin"": true }},
   {{ ""Hostname"": ""other"", ""Ip"": ""127.0.0.1"", ""Port"": {OtherPort}, ""MacAddress"": ""0a-00-00-00-00-02"", ""RemoteInstallPath"": """", ""AutoShutdownGroup"": false, ""IsTapin"": false }}
 ]");
+            // Wake-on-LAN goes to 127.0.0.1 here, never to the broadcast address; the form reloads the settings every 3 s.
+            Properties.Settings.Default.SettingsLoaded += (sender, e) => Properties.Settings.Default["wakeOnLanAddress"] = "127.0.0.1";
             Properties.Settings.Default.listenPort = ListenPort;
             Properties.Settings.Default.turnOffAt = false;
             Properties.Settings.Default.turnOnAt = false;
@@ -81,27 +83,12 @@ namespace RenderDogController.Tests
         {
             Assert.NotEqual(7778, _fixture.ListenPort);
 
-            using (var agent = new UdpClient())
-            {
-                foreach (var heartbeat in new[]
-                {
-                    "0B:00:00:00:00:01,bad-port,127.0.0.1:65536",
-                    "0B:00:00:00:0G:01,bad-mac,127.0.0.1:9000",
-                    "0B:00:00:00:00:01,render,hb,127.0.0.1:9000",
-                    "0B:00:00:00:00:01,render,hb,127.0.0.1:9000",
-                    "0B:00:00:00:00:02,last,127.0.0.1:9001",
-                })
-                {
-                    var datagram = Encoding.UTF8.GetBytes(heartbeat);
-                    agent.Send(datagram, datagram.Length, "127.0.0.1", _fixture.ListenPort);
-                }
-            }
-
-            var deadline = DateTime.Now.AddSeconds(10);
-            while (!Clients().Any(c => c.Hostname == "last") && DateTime.Now < deadline)
-            {
-                Thread.Sleep(50);
-            }
+            Heartbeats("last",
+                "0B:00:00:00:00:01,bad-port,127.0.0.1:65536",
+                "0B:00:00:00:0G:01,bad-mac,127.0.0.1:9000",
+                "0B:00:00:00:00:01,render,hb,127.0.0.1:9000",
+                "0B:00:00:00:00:01,render,hb,127.0.0.1:9000",
+                "0B:00:00:00:00:02,last,127.0.0.1:9001");
 
             var clients = Clients();
             var client = clients.Single(c => c.Hostname == "render,hb");
@@ -148,14 +135,21 @@ namespace RenderDogController.Tests
         [Fact]
         public void TurnOffAllAndRestartAllReachOnlyTheAutoShutdownGroup()
         {
+            var markedPort = FormFixture.FreePort();
+            Heartbeats("marked", $"0C:00:00:00:00:01,marked,127.0.0.1:{markedPort}");
+            OnForm(() => ((CheckBox)Controls().Single(c => c.GetClientData().Hostname == "marked").Controls["AutoShutdownGroup"]).Checked = true);
+
             using (var auto = Receiver(_fixture.AutoPort))
+            using (var marked = Receiver(markedPort))
             using (var other = Receiver(_fixture.OtherPort))
             {
                 Click("TurnOffAll");
                 Assert.Equal("shutdown", Encoding.UTF8.GetString(Receive(auto)));
+                Assert.Equal("shutdown", Encoding.UTF8.GetString(Receive(marked)));
 
                 Click("RestartAll");
                 Assert.Equal("restart", Encoding.UTF8.GetString(Receive(auto)));
+                Assert.Equal("restart", Encoding.UTF8.GetString(Receive(marked)));
                 Assert.Equal(0, other.Available);
             }
         }
@@ -178,6 +172,24 @@ namespace RenderDogController.Tests
                 }
                 while (!packet.SequenceEqual(AutoMagicPacket));
                 Schedule("TurnOnAt", "OnTime", false);
+            }
+        }
+
+        void Heartbeats(string lastHostname, params string[] heartbeats)
+        {
+            using (var agent = new UdpClient())
+            {
+                foreach (var heartbeat in heartbeats)
+                {
+                    var datagram = Encoding.UTF8.GetBytes(heartbeat);
+                    agent.Send(datagram, datagram.Length, "127.0.0.1", _fixture.ListenPort);
+                }
+            }
+
+            var deadline = DateTime.Now.AddSeconds(10);
+            while (!Clients().Any(c => c.Hostname == lastHostname) && DateTime.Now < deadline)
+            {
+                Thread.Sleep(50);
             }
         }
 

@@ -82,5 +82,14 @@ namespace RenderDogController.Properties {
                 this["listenPort"] = value;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("255.255.255.255")]
+        public string wakeOnLanAddress {
+            get {
+                return ((string)(this["wakeOnLanAddress"]));
+            }
+        }
     }
 }
