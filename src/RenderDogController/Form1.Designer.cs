@@ -22,7 +22,7 @@ namespace RenderDogController
             this.ControlGroup = new System.Windows.Forms.FlowLayoutPanel();
             this.label2 = new System.Windows.Forms.Label();
             this.ListenPort = new System.Windows.Forms.NumericUpDown();
-            this.WakeALl = new System.Windows.Forms.Button();
+            this.WakeAll = new System.Windows.Forms.Button();
             this.TurnOffAll = new System.Windows.Forms.Button();
             this.offTime = new System.Windows.Forms.DateTimePicker();
             this.TurnOffAt = new System.Windows.Forms.CheckBox();
@@ -83,15 +83,15 @@ namespace RenderDogController
             this.ListenPort.TabIndex = 4;
             this.ListenPort.Value = 7778;
             // 
-            // WakeALl
+            // WakeAll
             // 
-            this.WakeALl.Location = new System.Drawing.Point(786, 36);
-            this.WakeALl.Name = "WakeALl";
-            this.WakeALl.Size = new System.Drawing.Size(75, 23);
-            this.WakeALl.TabIndex = 5;
-            this.WakeALl.Text = "Wake All";
-            this.WakeALl.UseVisualStyleBackColor = true;
-            this.WakeALl.Click += new System.EventHandler(this.WakeALl_Click);
+            this.WakeAll.Location = new System.Drawing.Point(786, 36);
+            this.WakeAll.Name = "WakeAll";
+            this.WakeAll.Size = new System.Drawing.Size(75, 23);
+            this.WakeAll.TabIndex = 5;
+            this.WakeAll.Text = "Wake All";
+            this.WakeAll.UseVisualStyleBackColor = true;
+            this.WakeAll.Click += new System.EventHandler(this.WakeAll_Click);
             // 
             // TurnOffAll
             // 
@@ -161,7 +161,7 @@ namespace RenderDogController
             this.Controls.Add(this.TurnOffAt);
             this.Controls.Add(this.offTime);
             this.Controls.Add(this.TurnOffAll);
-            this.Controls.Add(this.WakeALl);
+            this.Controls.Add(this.WakeAll);
             this.Controls.Add(this.ListenPort);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.ControlGroup);
@@ -181,7 +181,7 @@ namespace RenderDogController
         private System.Windows.Forms.FlowLayoutPanel ControlGroup;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.NumericUpDown ListenPort;
-        private System.Windows.Forms.Button WakeALl;
+        private System.Windows.Forms.Button WakeAll;
         private System.Windows.Forms.Button TurnOffAll;
         private System.Windows.Forms.DateTimePicker offTime;
         private System.Windows.Forms.CheckBox TurnOffAt;

@@ -92,7 +92,7 @@ namespace RenderDogController
             {
                 if (TurnOnAt.Checked)
                 {
-                    WakeALl_Click(null, null); 
+                    WakeAll_Click(null, null); 
                 }
             }
 
@@ -167,7 +167,7 @@ namespace RenderDogController
             _udpClient.BeginReceive(OnReceive, null);
         }
 
-        private void WakeALl_Click(object sender, EventArgs e)
+        private void WakeAll_Click(object sender, EventArgs e)
         {
             var clientData = _lut.Keys;
             foreach (var client in clientData)

@@ -118,7 +118,7 @@ namespace RenderDogController.Tests
         {
             using (var wol = Receiver(9))
             {
-                Click("WakeALl");
+                Click("WakeAll");
 
                 var packets = new List<byte[]>();
                 while (wol.Available > 0)
